@@ -32,7 +32,6 @@ namespace Microsoft.SmallBasic.Library
                     Place();
                 }
 
-                shape.Show();
                 window.Show();
             });
         }
