@@ -40,9 +40,9 @@ namespace Microsoft.SmallBasic.Library
         {
             GraphicsWindow.Invoke(() =>
             {
-                double radians = angle * Math.PI / 180, fromX = x, fromY = y;
-                x += (double)distance.Number * Math.Sin(radians);
-                y -= (double)distance.Number * Math.Cos(radians);
+                double radians = angle * Math.PI / 180, step = (double)distance.Number, fromX = x, fromY = y;
+                x += step * Math.Sin(radians);
+                y -= step * Math.Cos(radians);
                 using (Graphics trail = Graphics.FromImage(GraphicsWindow.Window.BackgroundImage))
                 {
                     trail.DrawLine(pen, (float)fromX, (float)fromY, (float)x, (float)y);
