@@ -392,8 +392,4 @@ internal sealed class _SmallBasicProgram
             }
         }
     }
-
-    public _SmallBasicProgram()
-    {
-    }
 }
