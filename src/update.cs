@@ -26,21 +26,21 @@ internal sealed class _SmallBasicProgram
 
     private static Microsoft.SmallBasic.Library.Primitive date1;
 
-    private static Microsoft.SmallBasic.Library.Primitive cg1;
+    private static Microsoft.SmallBasic.Library.Primitive setting;
 
-    private static Microsoft.SmallBasic.Library.Primitive cad;
+    private static Microsoft.SmallBasic.Library.Primitive defgradecount;
 
-    private static Microsoft.SmallBasic.Library.Primitive cad3;
+    private static Microsoft.SmallBasic.Library.Primitive defgrade;
 
-    private static Microsoft.SmallBasic.Library.Primitive aoo;
+    private static Microsoft.SmallBasic.Library.Primitive avalue;
 
-    private static Microsoft.SmallBasic.Library.Primitive boo;
+    private static Microsoft.SmallBasic.Library.Primitive bvalue;
 
-    private static Microsoft.SmallBasic.Library.Primitive coo;
+    private static Microsoft.SmallBasic.Library.Primitive cvalue;
 
-    private static Microsoft.SmallBasic.Library.Primitive cad2;
+    private static Microsoft.SmallBasic.Library.Primitive cusgradecount;
 
-    private static Microsoft.SmallBasic.Library.Primitive cad00;
+    private static Microsoft.SmallBasic.Library.Primitive cusgrade;
 
     private static Microsoft.SmallBasic.Library.Primitive repeatt;
 
@@ -203,41 +203,41 @@ internal sealed class _SmallBasicProgram
                                     Microsoft.SmallBasic.Library.TextWindow.WriteLine("def  -        default setting");
                                     Microsoft.SmallBasic.Library.TextWindow.WriteLine("cus  -        custom setting ");
                                     Microsoft.SmallBasic.Library.TextWindow.WriteLine("");
-                                    cg1 = Microsoft.SmallBasic.Library.TextWindow.Read();
+                                    setting = Microsoft.SmallBasic.Library.TextWindow.Read();
                                     Microsoft.SmallBasic.Library.TextWindow.Clear();
-                                    if (Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean(cg1 == "def"))
+                                    if (Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean(setting == "def"))
                                     {
                                         Microsoft.SmallBasic.Library.TextWindow.WriteLine("how many grades do you want calculated?");
-                                        cad = Microsoft.SmallBasic.Library.TextWindow.Read();
+                                        defgradecount = Microsoft.SmallBasic.Library.TextWindow.Read();
                                         a = 1;
                                         while (true)
                                         {
-                                            if (!Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((a <= cad)))
+                                            if (!Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((a <= defgradecount)))
                                             {
                                                 break;
                                             }
 
                                             Microsoft.SmallBasic.Library.TextWindow.WriteLine("please enter a grade");
-                                            cad3 = Microsoft.SmallBasic.Library.TextWindow.Read();
-                                            if (Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((cad3 > 75)))
+                                            defgrade = Microsoft.SmallBasic.Library.TextWindow.Read();
+                                            if (Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((defgrade > 75)))
                                             {
                                                 Microsoft.SmallBasic.Library.TextWindow.WriteLine("A");
                                             }
                                             else
                                             {
-                                                if (Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((cad3 > 60)))
+                                                if (Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((defgrade > 60)))
                                                 {
                                                     Microsoft.SmallBasic.Library.TextWindow.WriteLine("B");
                                                 }
                                                 else
                                                 {
-                                                    if (Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((cad3 > 45)))
+                                                    if (Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((defgrade > 45)))
                                                     {
                                                         Microsoft.SmallBasic.Library.TextWindow.WriteLine("C");
                                                     }
                                                     else
                                                     {
-                                                        if (Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((cad3 <= 45)))
+                                                        if (Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((defgrade <= 45)))
                                                         {
                                                             Microsoft.SmallBasic.Library.TextWindow.WriteLine("D");
                                                         }
@@ -251,45 +251,45 @@ internal sealed class _SmallBasicProgram
                                         break;
                                     }
 
-                                    if (Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean(cg1 == "cus"))
+                                    if (Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean(setting == "cus"))
                                     {
                                         Microsoft.SmallBasic.Library.TextWindow.WriteLine("please enter the value of an A");
-                                        aoo = Microsoft.SmallBasic.Library.TextWindow.Read();
+                                        avalue = Microsoft.SmallBasic.Library.TextWindow.Read();
                                         Microsoft.SmallBasic.Library.TextWindow.WriteLine("please enter the value of a B");
-                                        boo = Microsoft.SmallBasic.Library.TextWindow.Read();
+                                        bvalue = Microsoft.SmallBasic.Library.TextWindow.Read();
                                         Microsoft.SmallBasic.Library.TextWindow.WriteLine("please enter the value of a C");
-                                        coo = Microsoft.SmallBasic.Library.TextWindow.Read();
+                                        cvalue = Microsoft.SmallBasic.Library.TextWindow.Read();
                                         Microsoft.SmallBasic.Library.TextWindow.WriteLine("how many grades do you want calculated?");
-                                        cad2 = Microsoft.SmallBasic.Library.TextWindow.Read();
+                                        cusgradecount = Microsoft.SmallBasic.Library.TextWindow.Read();
                                         a = 1;
                                         while (true)
                                         {
-                                            if (!Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((a <= cad2)))
+                                            if (!Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((a <= cusgradecount)))
                                             {
                                                 break;
                                             }
 
                                             Microsoft.SmallBasic.Library.TextWindow.WriteLine("please enter a grade");
-                                            cad00 = Microsoft.SmallBasic.Library.TextWindow.Read();
-                                            if (Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((cad00 > aoo)))
+                                            cusgrade = Microsoft.SmallBasic.Library.TextWindow.Read();
+                                            if (Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((cusgrade > avalue)))
                                             {
                                                 Microsoft.SmallBasic.Library.TextWindow.WriteLine("A");
                                             }
                                             else
                                             {
-                                                if (Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((cad00 > boo)))
+                                                if (Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((cusgrade > bvalue)))
                                                 {
                                                     Microsoft.SmallBasic.Library.TextWindow.WriteLine("B");
                                                 }
                                                 else
                                                 {
-                                                    if (Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((cad00 > coo)))
+                                                    if (Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((cusgrade > cvalue)))
                                                     {
                                                         Microsoft.SmallBasic.Library.TextWindow.WriteLine("C");
                                                     }
                                                     else
                                                     {
-                                                        if (Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((cad00 <= coo)))
+                                                        if (Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean((cusgrade <= cvalue)))
                                                         {
                                                             Microsoft.SmallBasic.Library.TextWindow.WriteLine("D");
                                                         }
